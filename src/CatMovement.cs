@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour yet; both callbacks are empty.
+/// </summary>
+[System.Serializable]
+public class CatMovement : MonoBehaviour {
+	
+	// Use this for initialization
+	public virtual void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+	
+	}
+}

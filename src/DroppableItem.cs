@@ -1,0 +1,32 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DroppableItem : MonoBehaviour {
+	// Use this for initialization
+	public virtual void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Releasing the mouse always removes the item, whether or not it was dropped on anything.
+	/// </summary>
+	public virtual void OnMouseUp() {
+		Destroy(gameObject);
+	}
+	
+	/// <summary>
+	/// Sets the position in screen pixels, not world units, so the item does not follow the cursor
+	/// in world space.
+	/// </summary>
+	public virtual void OnMouseDrag() {
+		gameObject.transform.position = Input.mousePosition;
+		
+	}
+	
+	
+}
