@@ -12,6 +12,8 @@ public class MainMenu : MonoBehaviour {
 	}
 	
 	public virtual void OnGUI() {
+		CreateAccessoryMenu(new Vector2(20, 40));
+		CreateColorMenu(new Vector2(20, 200));
 	}
 		
 	public virtual void SetAccessoryProperties() {
@@ -49,9 +51,7 @@ public class MainMenu : MonoBehaviour {
 		if (GUI.Button(new Rect(pos.x + BUTTON_WIDTH * 2, pos.y + BUTTON_HEIGHT, BUTTON_WIDTH, BUTTON_HEIGHT), "SirHat")) {
 			GameProperties.GetComponent<GamePropertiesScript>().CurrentAccessory = (Sprite)Resources.Load("SirHat", typeof(Sprite));
 			GameProperties.GetComponent<GamePropertiesScript>().CurrentPattern = null;
-			// This Type has a trailing space, so it does not equal "HeadWear" in a plain string
-			// comparison.
-			GameProperties.GetComponent<GamePropertiesScript>().Type = "HeadWear ";
+			GameProperties.GetComponent<GamePropertiesScript>().Type = "HeadWear";
 		}
 	}
 	

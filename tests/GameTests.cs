@@ -58,6 +58,18 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void TitleMenusStoreTheChosenAccessoryOrColour() {
+		Play("gui 250 110");
+		var properties = Get<GamePropertiesScript>("GameProperties");
+		Assert.Same(Resources.Load("SirHat", typeof(Sprite)), properties.CurrentAccessory);
+		Assert.Equal("HeadWear", properties.Type);
+		Assert.Null(properties.CurrentPattern);
+		Play("gui 150 220");
+		Assert.Same(Resources.Load("CatOrange", typeof(Sprite)), properties.CurrentPattern);
+		Assert.Null(properties.CurrentAccessory);
+	}
+
+	[Fact]
 	public void ClickingStartLoadsTheFactory() {
 		Factory();
 		Assert.Null(GameObject.Find("Start"));
