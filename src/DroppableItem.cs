@@ -19,12 +19,8 @@ public class DroppableItem : MonoBehaviour {
 		Destroy(gameObject);
 	}
 	
-	/// <summary>
-	/// Sets the position in screen pixels, not world units, so the item does not follow the cursor
-	/// in world space.
-	/// </summary>
 	public virtual void OnMouseDrag() {
-		gameObject.transform.position = Input.mousePosition;
+		gameObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 5));
 		
 	}
 	

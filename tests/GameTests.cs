@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -130,6 +131,16 @@ public class GameTests {
 		Assert.Equal(-6, GameObject.Find("SirHat").transform.position.x);
 		Assert.Null(Sprite(Slots(cats[1])[0]));
 		Assert.Null(Sprite(Slots(Get<CatSpawner>("CatSpawner").Cat)[0]));
+	}
+
+	[Fact]
+	public void DroppableItemFollowsTheCursorAndGoesOnRelease() {
+		Factory();
+		var cat = Cats()[0].transform.position;
+		var dragged = Regex.Match(Play("drag Droppable 1"), @"dragged to \((\S+), (\S+),");
+		Assert.Equal(cat.x, float.Parse(dragged.Groups[1].Value), 0.01);
+		Assert.Equal(cat.y, float.Parse(dragged.Groups[2].Value), 0.01);
+		Assert.Null(GameObject.Find("Droppable"));
 	}
 
 	[Fact]
