@@ -30,6 +30,7 @@ public static class Game {
 		var words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		var command = words.FirstOrDefault();
 		var name = string.Join(" ", words.Skip(1));
+		var target = GameObject.Find(name);
 		float x, y;
 		int n;
 		if (command == "show" && words.Length == 1)
@@ -39,8 +40,8 @@ public static class Game {
 				Frame(null);
 		else if (command == "click" && words.Length == 1)
 			Press(null);
-		else if (command == "click" && GameObject.Find(name) != null)
-			Press(() => { GameObject.Find(name).SendMessage("OnMouseDown"); GameObject.Find(name).SendMessage("OnMouseUp"); });
+		else if (command == "click" && target != null)
+			Press(() => { target.SendMessage("OnMouseDown"); target.SendMessage("OnMouseUp"); });
 		else if (command == "gui" && words.Length == 3 && float.TryParse(words[1], out x) && float.TryParse(words[2], out y)) {
 			Input.mousePosition = new Vector3(x, Screen.height - y, 0);
 			Press(null);
@@ -84,13 +85,14 @@ public static class Game {
 		Engine.Frame(Step, () => {
 			if (input != null)
 				input();
+			var belt = GameObject.Find("ConveyorBelt");
+			var verifier = GameObject.Find("Verifier");
 			foreach (var cat in OnBelt()) {
-				var verifier = GameObject.Find("Verifier").transform.position.x;
 				var from = cat.transform.position;
-				GameObject.Find("ConveyorBelt").SendMessage("OnCollisionStay2D", new Collision2D { rigidbody = cat.rigidbody2D });
+				belt.SendMessage("OnCollisionStay2D", new Collision2D { rigidbody = cat.rigidbody2D });
 				cat.transform.position = from + new Vector3(cat.rigidbody2D.velocity.x * Step, cat.rigidbody2D.velocity.y * Step, 0);
-				if (from.x > verifier && cat.transform.position.x <= verifier)
-					GameObject.Find("Verifier").SendMessage("OnTriggerExit2D", cat.GetComponent<Collider2D>());
+				if (from.x > verifier.transform.position.x && cat.transform.position.x <= verifier.transform.position.x)
+					verifier.SendMessage("OnTriggerExit2D", cat.GetComponent<Collider2D>());
 			}
 		});
 	}
