@@ -135,14 +135,10 @@ namespace UnityEngine {
 	/// <summary>Prints what plays, since there is no sound device.</summary>
 	public class AudioSource : Component {
 		public AudioClip clip;
-		public bool isPlaying;
 
 		public void Play() { PlayOneShot(clip); }
 
-		public void PlayOneShot(AudioClip clip) {
-			isPlaying = true;
-			Console.WriteLine("sound: " + clip);
-		}
+		public void PlayOneShot(AudioClip clip) { Console.WriteLine("sound: " + clip); }
 	}
 
 	/// <summary>An orthographic camera over a screen of Screen.width by Screen.height pixels.</summary>
