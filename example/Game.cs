@@ -57,7 +57,8 @@ public static class Game {
 	/// </summary>
 	static void Drag(string name, int n) {
 		var item = GameObject.Find(name);
-		var cats = OnBelt().Where(c => c.transform.position.x > GameObject.Find("Verifier").transform.position.x).OrderBy(c => c.transform.position.x).ToList();
+		var verifier = GameObject.Find("Verifier");
+		var cats = OnBelt().Where(c => c.transform.position.x > verifier.transform.position.x).OrderBy(c => c.transform.position.x).ToList();
 		if (item == null || n < 1 || n > cats.Count) {
 			Console.WriteLine("No item " + name + " or no cat " + n + " on the belt");
 			return;
@@ -172,8 +173,10 @@ public static class Game {
 		music.AddComponent<AudioSource>().clip = new AudioClip { name = "Music" };
 		music.AddComponent<PlayMusic>();
 		float x = -6;
-		foreach (var accessory in "SirHat:HeadWear SirMonocles:EyeWear SirMoustache:LipWear SirBowTie:NeckWear SkrillexGlasses:EyeWear SkrillexHair:HeadWear CuteHair:HeadWear CuteSkirt:WaistWear".Split(' '))
-			Item(accessory.Split(':')[0], accessory.Split(':')[1], (Sprite)Resources.Load(accessory.Split(':')[0], typeof(Sprite)), x++);
+		foreach (var accessory in "SirHat:HeadWear SirMonocles:EyeWear SirMoustache:LipWear SirBowTie:NeckWear SkrillexGlasses:EyeWear SkrillexHair:HeadWear CuteHair:HeadWear CuteSkirt:WaistWear".Split(' ')) {
+			var nameAndSlot = accessory.Split(':');
+			Item(nameAndSlot[0], nameAndSlot[1], (Sprite)Resources.Load(nameAndSlot[0], typeof(Sprite)), x++);
+		}
 		foreach (var colour in new[] { "Blue", "Brown", "Tiger", "White" })
 			Item(colour, "Palette", new Sprite { name = colour + "Palette" }, x++);
 		Make("Droppable", null, x, -4).AddComponent<DroppableItem>();
