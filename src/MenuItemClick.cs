@@ -42,7 +42,7 @@ public class MenuItemClick : MonoBehaviour {
 	public virtual void OnTriggerEnter2D( Collider2D coll ) {
 		if (coll.gameObject.tag == "Cat") {
 			anotherScript = coll.gameObject.GetComponent<OnMouseClick>();
-			audio.PlayOneShot(AudioSnap);
+			AudioSource.PlayClipAtPoint(AudioSnap, transform.position);
 			if (Type == "HeadWear") {
 				anotherScript.HeadWear.GetComponent<SpriteRenderer>().sprite = gameObject.GetComponent<SpriteRenderer>().sprite;
 			} else if (Type == "EyeWear") {

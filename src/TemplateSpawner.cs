@@ -17,9 +17,9 @@ public class TemplateSpawner : MonoBehaviour {
 	}
 	
 	public virtual void SetRandomProperties() {
-		// Reseeding from the clock on every call means two calls within the same tick give the
-		// same rolls.
-		Random.seed = (int)System.DateTime.Now.Ticks;
+		// The clock alone would give two calls within the same tick the same rolls, so a roll of
+		// the last seed is added to it.
+		Random.seed = (int)System.DateTime.Now.Ticks + Random.Range(0, int.MaxValue);
 		SetPalette();
 		ResetAccessories();
 		// Range with int bounds leaves out the upper bound, so this picks 1 to 3: one of the three
@@ -35,7 +35,7 @@ public class TemplateSpawner : MonoBehaviour {
 	}
 	
 	public virtual void SetPalette() {
-		Random.seed = (int)System.DateTime.Now.Ticks;
+		Random.seed = (int)System.DateTime.Now.Ticks + Random.Range(0, int.MaxValue);
 		// Picks 1 or 2, so the default branch is never reached.
 		int RandomNumber = Random.Range(1, 3);
 		switch(RandomNumber) {

@@ -139,6 +139,9 @@ namespace UnityEngine {
 		public void Play() { PlayOneShot(clip); }
 
 		public void PlayOneShot(AudioClip clip) { Console.WriteLine("sound: " + clip); }
+
+		/// <summary>Plays the clip apart from any object, so that a destroy does not cut it off.</summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Console.WriteLine("sound: " + clip); }
 	}
 
 	/// <summary>An orthographic camera over a screen of Screen.width by Screen.height pixels.</summary>
