@@ -126,7 +126,7 @@ public static class Game {
 	}
 
 	static void Title() {
-		Make("Start", null, 0, 0).AddComponent<b>();
+		Make("Start", null, 0, 0).AddComponent<StartButton>();
 		var properties = Make("GameProperties", null, 0, 0);
 		properties.AddComponent<GamePropertiesScript>();
 		Make("MainMenu", null, 0, 0).AddComponent<MainMenu>().GameProperties = properties;

@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
-[global::System.Serializable]
-public class b : global::UnityEngine.MonoBehaviour
+[Serializable]
+public class StartButton : MonoBehaviour
 {
-    public b()
-    {
-    }
-
     public virtual void Start()
     {
     }
@@ -24,7 +19,7 @@ public class b : global::UnityEngine.MonoBehaviour
     {
         // Replaces the current scene; "LeUsine" must be listed in the build settings or loading
         // fails.
-        global::UnityEngine.Application.LoadLevel("LeUsine");
+        Application.LoadLevel("LeUsine");
     }
 
     public virtual void Main()
