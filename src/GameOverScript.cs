@@ -7,8 +7,8 @@ public class GameOverScript : MonoBehaviour {
 	public virtual void Start () {
 		// Reads the elapsed time from the timer object before the GUI object that carried over
 		// from the play scene is destroyed.
-		var Timer = GameObject.Find("GUI Timer").GetComponent<Timer>().c;
-		GetComponent<GUIText>().text = ("Time: " + Mathf.Floor(Timer))+" seconds";
+		var elapsedTime = GameObject.Find("GUI Timer").GetComponent<Timer>().ElapsedTime;
+		GetComponent<GUIText>().text = ("Time: " + Mathf.Floor(elapsedTime))+" seconds";
 		Destroy(GameObject.Find ("GUI"));
 	}
 	
