@@ -22,8 +22,7 @@ public class MenuItemClick : MonoBehaviour {
 	/// dragged and is destroyed when released.
 	/// </summary>
 	public virtual void OnMouseDown() {
-		GameObject gObject = gameObject;
-		Instantiate(gObject, StartPosition, Quaternion.identity);
+		Instantiate(gameObject, StartPosition, Quaternion.identity);
 	}
 	
 	public virtual void OnMouseDrag() {

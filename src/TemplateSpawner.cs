@@ -84,7 +84,6 @@ public class TemplateSpawner : MonoBehaviour {
 	/// </summary>
 	public virtual bool TestCat( GameObject cat ) {
 		
-		bool ret = false;
 		bool matches = CompareSprite( CatScript.HeadWear, cat.GetComponent<OnMouseClick>().HeadWear);
 		if (matches) {
 			matches = CompareSprite( CatScript.EyeWear, cat.GetComponent<OnMouseClick>().EyeWear);
@@ -101,8 +100,7 @@ public class TemplateSpawner : MonoBehaviour {
 		if (matches) {
 			matches = CompareSprite( cat, gameObject);
 		}
-		ret = matches;
-		return ret;
+		return matches;
 	}
 	
 	/// <summary>
@@ -111,12 +109,12 @@ public class TemplateSpawner : MonoBehaviour {
 	public virtual void ShallowCopy( GameObject cat ) {
 		// Get Current Templates palette & accessories
 		// Set current Catscript palette & accessories
-		CatScript.LipWear.GetComponent<SpriteRenderer>().sprite = (Sprite)cat.GetComponent<OnMouseClick>().LipWear.GetComponent<SpriteRenderer>().sprite;	
-		CatScript.EyeWear.GetComponent<SpriteRenderer>().sprite = (Sprite)cat.GetComponent<OnMouseClick>().EyeWear.GetComponent<SpriteRenderer>().sprite;
-		CatScript.NeckWear.GetComponent<SpriteRenderer>().sprite = (Sprite)cat.GetComponent<OnMouseClick>().NeckWear.GetComponent<SpriteRenderer>().sprite;
-		CatScript.HeadWear.GetComponent<SpriteRenderer>().sprite = (Sprite)cat.GetComponent<OnMouseClick>().HeadWear.GetComponent<SpriteRenderer>().sprite;	
-		CatScript.WaistWear.GetComponent<SpriteRenderer>().sprite = (Sprite)cat.GetComponent<OnMouseClick>().WaistWear.GetComponent<SpriteRenderer>().sprite;
-		CatScript.GetComponent<SpriteRenderer>().sprite = (Sprite)cat.GetComponent<SpriteRenderer>().sprite;
+		CatScript.LipWear.GetComponent<SpriteRenderer>().sprite = cat.GetComponent<OnMouseClick>().LipWear.GetComponent<SpriteRenderer>().sprite;	
+		CatScript.EyeWear.GetComponent<SpriteRenderer>().sprite = cat.GetComponent<OnMouseClick>().EyeWear.GetComponent<SpriteRenderer>().sprite;
+		CatScript.NeckWear.GetComponent<SpriteRenderer>().sprite = cat.GetComponent<OnMouseClick>().NeckWear.GetComponent<SpriteRenderer>().sprite;
+		CatScript.HeadWear.GetComponent<SpriteRenderer>().sprite = cat.GetComponent<OnMouseClick>().HeadWear.GetComponent<SpriteRenderer>().sprite;	
+		CatScript.WaistWear.GetComponent<SpriteRenderer>().sprite = cat.GetComponent<OnMouseClick>().WaistWear.GetComponent<SpriteRenderer>().sprite;
+		CatScript.GetComponent<SpriteRenderer>().sprite = cat.GetComponent<SpriteRenderer>().sprite;
 	
 	}
 	
@@ -126,8 +124,8 @@ public class TemplateSpawner : MonoBehaviour {
 	public virtual bool CompareSprite( GameObject firstObject, GameObject secondObject ) {
 		
 		bool ret = false;
-		if ((Sprite)firstObject.GetComponent<SpriteRenderer>().sprite == (Sprite)secondObject.GetComponent<SpriteRenderer>().sprite) {
-			if((Sprite)firstObject.GetComponent<SpriteRenderer>().sprite != (Sprite)null)
+		if (firstObject.GetComponent<SpriteRenderer>().sprite == secondObject.GetComponent<SpriteRenderer>().sprite) {
+			if(firstObject.GetComponent<SpriteRenderer>().sprite != null)
 				ret = firstObject.GetComponent<SpriteRenderer>().sprite.name == secondObject.GetComponent<SpriteRenderer>().sprite.name;
 			else
 				ret = true;
